@@ -3,8 +3,8 @@ using System.Collections;
 using UnityEngine.UI;
 
 /// <summary>
-/// Variant for the "C" scenes. It reads PlayerPositionManagerC and saves keys with a "C" suffix,
-/// but pausing still goes through TimeManager.isTimerPaused.
+/// Variant for the "C" scenes. It reads PlayerPositionManagerC, saves keys with a "C" suffix and
+/// pauses the cattle timer through TimeManagerC.isTimerPaused.
 /// </summary>
 public class GameManagerC : MonoBehaviour
 {
@@ -60,7 +60,7 @@ public class GameManagerC : MonoBehaviour
 	public void showObjectives ()
 	{
 		objectiveMenu.SetActive (true);
-		TimeManager.isTimerPaused = true;
+		TimeManagerC.isTimerPaused = true;
 		Invoke ("hideObjective", 3f);
 	}
 
@@ -74,7 +74,7 @@ public class GameManagerC : MonoBehaviour
 	public void hideObjective ()
 	{      
 		Time.timeScale = 1f;        
-		TimeManager.isTimerPaused = false;     
+		TimeManagerC.isTimerPaused = false;     
 	}
 
 	public void pauseGame ()
@@ -83,7 +83,7 @@ public class GameManagerC : MonoBehaviour
 		// sortingOrder -1 drops RcCCanvas below the menus. resumeGame puts it back to 1.
 		RcCCanvas.sortingOrder = -1;
 		Time.timeScale = 0;
-		TimeManager.isTimerPaused = true;
+		TimeManagerC.isTimerPaused = true;
 		if (Kaizen.Ads) {
 			Kaizen.Ads.ShowGamePauseAd ();
 		}
@@ -94,7 +94,7 @@ public class GameManagerC : MonoBehaviour
 		pauseMenu.SetActive (false);
 		RcCCanvas.sortingOrder = 1;
 		Time.timeScale = 1;	
-		TimeManager.isTimerPaused = false;
+		TimeManagerC.isTimerPaused = false;
 	}
 
 	public void restartGame ()
@@ -106,7 +106,7 @@ public class GameManagerC : MonoBehaviour
 	{
 		RcCCanvas.sortingOrder = -1;
 		timesUp.SetActive (true);
-		TimeManager.isTimerPaused = true;
+		TimeManagerC.isTimerPaused = true;
 		Time.timeScale = 0;
 		if (Kaizen.Ads) {
 			Kaizen.Ads.ShowLevelFailedAd ();
@@ -117,7 +117,7 @@ public class GameManagerC : MonoBehaviour
 	{
 		RcCCanvas.sortingOrder = -1;
 		levelFailedMenu.SetActive (true);
-		TimeManager.isTimerPaused = true;
+		TimeManagerC.isTimerPaused = true;
 		Time.timeScale = 0;
 		if (Kaizen.Ads) {
 			Kaizen.Ads.ShowLevelFailedAd ();
@@ -133,7 +133,7 @@ public class GameManagerC : MonoBehaviour
 		levelCompleteMenu.SetActive (true);
 		unlockLevels (PlayerPositionManagerC.currentLevel);
 		Time.timeScale = 0;
-		TimeManager.isTimerPaused = true;
+		TimeManagerC.isTimerPaused = true;
 		if (Kaizen.Ads) {
 			Kaizen.Ads.ShowLevelCompleteAd ();
 		}
