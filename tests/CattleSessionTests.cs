@@ -48,3 +48,41 @@ public class CattleSessionTests : EngineTest
 		Assert.Equal (1, Asked ("level failed"));
 	}
 }
+
+public class CattleTimerRuleTests : EngineTest
+{
+	[Fact]
+	public void CattleTimerGivesStarsByTheTimeLeftAndAddsCash ()
+	{
+		var timer = CattleLevel (0, seconds: 100).mTimeManager;
+		Engine.Step ();
+		Assert.Equal (3, timer.givingStars ());
+		TimeManagerC.maxTime = 50;
+		Assert.Equal (2, timer.givingStars ());
+		TimeManagerC.maxTime = 20;
+		Assert.Equal (1, timer.givingStars ());
+		Kaizen.PLAYER_CASH = 100;
+		timer.updatePlayerCash (50);
+		Assert.Equal ((150, 150), (Kaizen.PLAYER_CASH, PlayerPrefs.GetInt ("PLAYER_CASH")));
+	}
+
+	[Fact]
+	public void ObjectivePanelStartsTheCattleTimerAfterFourSecondsAndSlidesInAndOut ()
+	{
+		TimeManagerC.isTimerPaused = true;
+		var panel = Add<objectiveManager> ();
+		(panel.arrowRect, panel.objectiveAnimator) = (new GameObject (), panel.gameObject.AddComponent<Animator> ());
+		(bool, bool) Slide () => (panel.objectiveAnimator.GetBool ("in"), panel.objectiveAnimator.GetBool ("out"));
+		Engine.Step ();
+		Engine.Run (3.9f);
+		Assert.True (TimeManagerC.isTimerPaused);
+		Engine.Run (0.2f);
+		Assert.False (TimeManagerC.isTimerPaused);
+		Assert.Equal ((false, true), Slide ());
+		panel.InOut ();
+		Assert.Equal ((true, false), Slide ());
+		panel.InOut ();
+		Assert.Equal ((false, true), Slide ());
+		Assert.Equal (-0.7071f, panel.arrowRect.transform.rotation.z, 3);
+	}
+}
