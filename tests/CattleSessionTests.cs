@@ -16,7 +16,7 @@ public class CattleSessionTests : EngineTest
 		Assert.Equal ("Objective 2", gm.objText.text);
 		Assert.False (TimeManagerC.isTimerPaused);
 		gm.pauseGame ();
-		Assert.Equal ((-1, 0f), (gm.RcCCanvas.sortingOrder, Time.timeScale));
+		Assert.Equal ((-1, 0f, true), (gm.RcCCanvas.sortingOrder, Time.timeScale, TimeManagerC.isTimerPaused));
 		gm.resumeGame ();
 		Assert.Equal ((1, false), (gm.RcCCanvas.sortingOrder, TimeManagerC.isTimerPaused));
 		gm.levelComplete ();

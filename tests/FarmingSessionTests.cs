@@ -40,7 +40,7 @@ public class FarmingSessionTests : EngineTest
 		gm.pauseGame ();
 		float left = TimeManager.maxTime;
 		Engine.Run (1);
-		Assert.Equal ((true, left, 1), (gm.pauseMenu.activeSelf, TimeManager.maxTime, Asked ("game pause")));
+		Assert.Equal ((true, true, left, 1), (gm.pauseMenu.activeSelf, TimeManager.isTimerPaused, TimeManager.maxTime, Asked ("game pause")));
 		gm.resumeGame ();
 		Engine.Run (1);
 		Assert.Equal ((false, 1f), (gm.pauseMenu.activeSelf, Time.timeScale));

@@ -36,8 +36,9 @@ public class FarmingWorkTests : EngineTest
 		Send (cells [1], "OnTriggerEnter", tractor);
 		Assert.False (gm.levelCompleteMenu.activeSelf);
 		Send (cells [2], "OnTriggerEnter", tractor);
+		Assert.True (gm.levelCompleteMenu.activeSelf);
 		Send (cells [3], "OnTriggerEnter", tractor);
-		Assert.Equal ((true, 1), (gm.levelCompleteMenu.activeSelf, Asked ("level complete")));
+		Assert.Equal (1, Asked ("level complete"));
 		ploughButton.HulManaage ();
 		Assert.Equal ((false, true, true, false), (hul.hulBool, plough.hulAnimator.GetBool ("hulUp"), plough.hulButton.GetComponent<Animator> ().enabled, plough.myAllTrails [0].enabled));
 	}
@@ -132,7 +133,8 @@ public class FarmingWorkTests : EngineTest
 		var lot = Add<parking> ();
 		(lot.allTriggers, lot.player, lot.activeCompleteStufs, lot.completeTime) = (spots, player.gameObject, Hidden (), 6);
 		var second = Add<secondLevelParking> ();
-		(second.allTriggers, second.player, second.cameraa) = (spots, player.gameObject, Hidden ());
+		var parked = Add<Rigidbody> ();
+		(second.allTriggers, second.player, second.cameraa) = (spots, parked.gameObject, Hidden ());
 		var stops = Add<ifPlayerStops> ();
 		(stops.parking, stops.pile, stops.checkPoint, stops.arrowHide) = (second, Add<Animator> ().gameObject, Hidden (), new GameObject ());
 		stops.particles = Add<ParticleSystem> ().gameObject;
@@ -142,13 +144,13 @@ public class FarmingWorkTests : EngineTest
 			Send (spot, "OnTriggerStay", contact);
 		Send (spots [3], "OnTriggerExit", contact);
 		Engine.Step ();
-		Assert.False (player.isKinematic);
+		Assert.False (player.isKinematic || parked.isKinematic);
 		Send (spots [3], "OnTriggerStay", contact);
 		Engine.Step ();
-		Assert.Equal ((true, true, true), (player.isKinematic, lot.activeCompleteStufs.activeSelf, second.cameraa.activeSelf));
+		Assert.Equal ((true, true, true, true), (player.isKinematic, parked.isKinematic, lot.activeCompleteStufs.activeSelf, second.cameraa.activeSelf));
 		Assert.Equal ((true, true, true, false), (stops.particles.GetComponent<ParticleSystem> ().isPlaying, stops.pile.GetComponent<Animator> ().enabled, stops.checkPoint.activeSelf, stops.arrowHide.activeSelf));
 		Engine.Run (5);
-		Assert.Equal ((false, false, false), (player.isKinematic, second.cameraa.activeSelf, gm.levelCompleteMenu.activeSelf));
+		Assert.Equal ((true, false, false, false), (player.isKinematic, parked.isKinematic, second.cameraa.activeSelf, gm.levelCompleteMenu.activeSelf));
 		Engine.Run (1);
 		Assert.True (gm.levelCompleteMenu.activeSelf);
 	}
