@@ -12,18 +12,18 @@ namespace UnityEngine
 	{
 		const float frameSeconds = 0.02f;
 		const double epsilon = 1e-6;
-		internal static readonly List<GameObject> objects = new List<GameObject>();
-		static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
-		static readonly List<(Object target, double due)> doomed = new List<(Object, double)>();
-		static readonly List<Timer> timers = new List<Timer>();
-		static readonly List<Routine> routines = new List<Routine>();
+		internal static readonly List<GameObject> objects = new List<GameObject> ();
+		static readonly List<(string name, Action build)> scenes = new List<(string, Action)> ();
+		static readonly List<(Object target, double due)> doomed = new List<(Object, double)> ();
+		static readonly List<Timer> timers = new List<Timer> ();
+		static readonly List<Routine> routines = new List<Routine> ();
 		static int pendingScene = -1;
 		static AsyncOperation pendingAsync;
 		static double now;
 		static long frame;
 
 		class Timer { public MonoBehaviour owner; public string method; public double due; public float repeat; }
-		class Routine { public MonoBehaviour owner; public IEnumerator body; public Func<bool> ready; public Coroutine handle; }
+		class Routine { public MonoBehaviour owner; public IEnumerator body; public Func<bool> ready; }
 
 		public static void AddScene (string name, Action build) => scenes.Add ((name, build));
 
@@ -163,30 +163,31 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator body)
 		{
-			var r = new Routine { owner = owner, body = body, handle = new Coroutine () };
+			var r = new Routine { owner = owner, body = body };
 			if (Advance (r))
 				routines.Add (r);
-			return r.handle;
+			return new Coroutine ();
 		}
 
 		internal static void StopInactiveRoutines () => routines.RemoveAll (r => !r.owner || !r.owner.gameObject.activeInHierarchy);
 
 		static bool Advance (Routine r)
 		{
-			if (!r.body.MoveNext ()) {
-				r.handle.done = true;
+			if (!r.body.MoveNext ())
 				return false;
-			}
 			long started = frame;
-			double due = now + (r.body.Current is WaitForSeconds w ? w.seconds : 0);
-			if (r.body.Current is WaitForSeconds)
+			switch (r.body.Current) {
+			case WaitForSeconds wait:
+				double due = now + wait.seconds;
 				r.ready = () => now + epsilon >= due;
-			else if (r.body.Current is AsyncOperation op)
-				r.ready = () => op.isDone;
-			else if (r.body.Current is Coroutine c)
-				r.ready = () => c.done;
-			else
+				break;
+			case AsyncOperation load:
+				r.ready = () => load.isDone;
+				break;
+			default:
 				r.ready = () => frame > started;
+				break;
+			}
 			return true;
 		}
 
@@ -283,10 +284,7 @@ namespace UnityEngine
 		public WaitForSeconds (float seconds) => this.seconds = seconds;
 	}
 
-	public class Coroutine
-	{
-		internal bool done;
-	}
+	public class Coroutine { }
 }
 
 namespace UnityEngine.SceneManagement
