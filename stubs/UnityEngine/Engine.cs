@@ -85,20 +85,24 @@ namespace UnityEngine
 				pendingScene = index;
 		}
 
+		static bool InBuild (int index)
+		{
+			if (index >= 0 && index < scenes.Count)
+				return true;
+			Debug.LogError ("Scene with build index " + index + " couldn't be loaded: it is not in the build");
+			return false;
+		}
+
 		internal static void Load (int index)
 		{
-			if (index < 0 || index >= scenes.Count)
-				Debug.LogError ("Scene with build index " + index + " couldn't be loaded: it is not in the build");
-			else
+			if (InBuild (index))
 				pendingScene = index;
 		}
 
 		internal static AsyncOperation LoadAsync (int index)
 		{
 			var op = new AsyncOperation { scene = index };
-			if (index < 0 || index >= scenes.Count)
-				Debug.LogError ("Scene with build index " + index + " couldn't be loaded: it is not in the build");
-			else
+			if (InBuild (index))
 				pendingAsync = op;
 			return op;
 		}
