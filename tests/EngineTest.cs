@@ -79,6 +79,13 @@ public abstract class EngineTest
 		b.transform.childCount == 1 && b.GetComponent<Button> ().interactable ? "o" :
 		b.transform.childCount == 2 && !b.GetComponent<Button> ().interactable ? "x" : "?"));
 
+	// A level's layout: ten hidden item groups, the next button and the last-level screen.
+	protected static void Layout (dynamic positions)
+	{
+		positions.levelItems = Enumerable.Range (0, 10).Select (i => Hidden ()).ToArray ();
+		(positions.nextBtn, positions.levelCompleteTest) = (new GameObject (), new GameObject ());
+	}
+
 	// A farming level's managers, wired as the level scene does; seconds is every level's time.
 	protected static GameManager FarmLevel (int level, int seconds = 60)
 	{

@@ -85,13 +85,6 @@ public class FarmingSessionTests : EngineTest
 		Assert.Equal (1, Application.loadedLevel);
 	}
 
-	static void Layout (dynamic positions)
-	{
-		positions.levelItems = Enumerable.Range (0, 10).Select (i => new GameObject ("items" + i)).ToArray ();
-		positions.nextBtn = new GameObject ("next");
-		positions.levelCompleteTest = new GameObject ("lastLevel");
-	}
-
 	[Fact]
 	public void J11_LevelLayoutKeepsOnlyTheCurrentLevelsItemsAndResetsTheTools ()
 	{

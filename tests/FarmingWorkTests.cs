@@ -67,15 +67,15 @@ public class FarmingWorkTests : EngineTest
 	[Fact]
 	public void J13_TheCutterCutsEachWheatOnceAndTheLastCompletesTheHarvest ()
 	{
-		var gm = FarmLevel (0);
+		var gm = FarmLevel (1);
+		var level = Add<PlayerPositionManager> ();
+		Layout (level);
 		var wheat = Add<WheatManager> ();
-		wheat.WheatParticle = Add<ParticleSystem> ();
-		wheat.wheatpartile2 = Add<ParticleSystem> ();
-		wheat.wheatParticle3 = Add<ParticleSystem> ();
-		wheat.fieldSlider = Add<Slider> ();
-		wheat.sliderIcon = Add<Image> ();
-		wheat.icon = new Sprite ();
+		(wheat.WheatParticle, wheat.wheatpartile2, wheat.wheatParticle3) = (Add<ParticleSystem> (), Add<ParticleSystem> (), Add<ParticleSystem> ());
+		(wheat.fieldSlider, wheat.sliderIcon, wheat.icon) = (Add<Slider> (), Add<Image> (), new Sprite ());
 		var ears = new [] { Add<ImWeat> (), Add<ImWeat> () };
+		foreach (var part in new Component [] { wheat, ears [0], ears [1] })
+			part.transform.parent = level.levelItems [1].transform;
 		var blade = Add<startBlade> ();
 		blade.gameObject.AddComponent<Animator> ();
 		blade.bladeBtn = new GameObject ();
@@ -230,12 +230,8 @@ public class DestinationAndAnimalTests : EngineTest
 		Assert.Equal ((true, false), (gm.levelCompleteMenu.activeSelf, destination.fireWorks.activeSelf));
 	}
 
-	static void AssertFacing (Component who, Vector3 direction)
-	{
-		Assert.Equal (direction.x, who.transform.forward.x, 3);
-		Assert.Equal (direction.y, who.transform.forward.y, 3);
-		Assert.Equal (direction.z, who.transform.forward.z, 3);
-	}
+	static void AssertFacing (Component who, Vector3 direction) =>
+		Assert.InRange ((who.transform.forward - direction).magnitude, 0f, 0.001f);
 
 	[Fact]
 	public void ArrowsTurnToTheirTargetsAndHideInsideAField ()

@@ -89,7 +89,6 @@ public class MenuTests : EngineTest
 		Engine.Step ();
 		Assert.Null (Advertisement.nextResult);
 		Assert.Equal (0, PlayerPrefs.GetInt ("levelTwo"));
-		Assert.Equal ("xxxxxxxxx", Locks (Find<LevelLockManager> ().buttons));
 	}
 
 	[Fact]

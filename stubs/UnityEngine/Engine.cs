@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine's run loop, not the engine: it runs the scripts' lifecycle (Awake,
 // Start, FixedUpdate, Update), scaled time, Invoke, coroutines, Destroy and scene loads frame by
 // frame for the host (the example and the tests). No rendering, no physics, no editor.
+// As the engine does, an object that a script shows during a frame gets its Awake calls at once
+// (GameObject.SetActive while inFrame); what the host builds and shows between frames wakes later.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,6 +23,7 @@ namespace UnityEngine
 		static AsyncOperation pendingAsync;
 		static double now;
 		static long frame;
+		internal static bool inFrame;
 
 		class Timer { public MonoBehaviour owner; public string method; public double due; public float repeat; }
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public Func<bool> ready; }
@@ -35,6 +38,7 @@ namespace UnityEngine
 
 		public static void Step ()
 		{
+			inFrame = true;
 			Time.deltaTime = frameSeconds * Time.timeScale;
 			now += Time.deltaTime;
 			Time.time = (float)now;
@@ -53,7 +57,7 @@ namespace UnityEngine
 			foreach (var o in objects.ToList ())
 				Kill (o);
 			scenes.Clear (); doomed.Clear (); timers.Clear (); routines.Clear ();
-			pendingScene = -1; pendingAsync = null; now = 0; frame = 0;
+			pendingScene = -1; pendingAsync = null; now = 0; frame = 0; inFrame = false;
 			Time.time = Time.deltaTime = 0; Time.timeScale = 1;
 			Application.loadedLevel = 0;
 			Input.Reset ();
@@ -67,7 +71,7 @@ namespace UnityEngine
 					act (b);
 		}
 
-		static void AwakePass ()
+		internal static void AwakePass ()
 		{
 			bool again = true;
 			while (again) {
@@ -138,6 +142,7 @@ namespace UnityEngine
 
 		static void EndOfFrame ()
 		{
+			inFrame = false;
 			foreach (var d in doomed.ToList ())
 				if (now + epsilon >= d.due) {
 					doomed.Remove (d);

@@ -70,6 +70,8 @@ namespace UnityEngine
 			active = value;
 			if (!value)
 				Engine.StopInactiveRoutines ();
+			else if (Engine.inFrame)
+				Engine.AwakePass ();
 		}
 
 		public bool CompareTag (string tag) => this.tag == tag;
