@@ -18,7 +18,7 @@ public class objectiveManager : MonoBehaviour {
     objectiveAnimator.SetBool("in", false);
     objectiveAnimator.SetBool("out", true);
 	
-	arrowRect.transform.rotation = Quaternion.AngleAxis(90f, new Vector3(0,0,1));
+	arrowRect.transform.rotation = Quaternion.AngleAxis(-90f, new Vector3(0,0,1));
     TimeManagerC.isTimerPaused = false;
     }
 

@@ -79,10 +79,12 @@ public class CattleTimerRuleTests : EngineTest
 		Engine.Run (0.2f);
 		Assert.False (TimeManagerC.isTimerPaused);
 		Assert.Equal ((false, true), Slide ());
+		var arrow = panel.arrowRect.transform.rotation;
 		panel.InOut ();
 		Assert.Equal ((true, false), Slide ());
+		Assert.NotEqual (arrow, panel.arrowRect.transform.rotation);
 		panel.InOut ();
 		Assert.Equal ((false, true), Slide ());
-		Assert.Equal (-0.7071f, panel.arrowRect.transform.rotation.z, 3);
+		Assert.Equal (arrow, panel.arrowRect.transform.rotation);
 	}
 }
