@@ -67,10 +67,11 @@ namespace UnityEngine
 
 		public void SetActive (bool value)
 		{
+			bool shown = value && !active;
 			active = value;
 			if (!value)
 				Engine.StopInactiveRoutines ();
-			else if (Engine.inFrame)
+			else if (shown && Engine.inFrame)
 				Engine.AwakePass ();
 		}
 
