@@ -84,6 +84,8 @@ public class FarmAnimalManager : MonoBehaviour
             // Other animals play the death clip and are destroyed after 2 seconds.
             if (animalType != AnimalType.Roster)
             {
+                CancelInvoke("startWalking");
+                CancelInvoke("idel");
                 mAnimation.clip = clips[3];
                 mAnimation.Play();
                 Destroy(transform.gameObject, 2f);
@@ -93,6 +95,8 @@ public class FarmAnimalManager : MonoBehaviour
                 // A Roster runs on the first hit and dies on the second.
                 if (!nowDeath)
                 {
+                    CancelInvoke("startWalking");
+                    CancelInvoke("idel");
                     startRuning();
                     nowDeath = true;
                 }

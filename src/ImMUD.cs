@@ -10,13 +10,12 @@ public class ImMUD : MonoBehaviour
         mAnimtor = transform.GetComponent<Animator>();
         mAnimtor.enabled = false;
         mSpriteRederer.enabled = false;
-        // The sprite stays hidden for one second, and the Animator stays disabled even after it
-        // shows.
+        // The sprite stays hidden and the Animator disabled for one second, then both turn on.
         Invoke("showSpriteNow", 1f);
     }
     void showSpriteNow()
     {
         mSpriteRederer.enabled = true;
-        mAnimtor.enabled = false;
+        mAnimtor.enabled = true;
     }
 }

@@ -25,7 +25,7 @@ public class MiniTrigger : MonoBehaviour
 		// Counted at most once. The collider is also disabled when canDestroy is set.
 		if (!isCalledOnce)
 		{
-			if (col.gameObject.CompareTag("Player") && hul.hulBool || sower.sowerBool || water.watering || spray.spraying)
+			if (col.gameObject.CompareTag("Player") && (hul.hulBool || sower.sowerBool || water.watering || spray.spraying))
 			{   
 				
 				mFieldManager.updateFeildManager();

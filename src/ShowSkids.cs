@@ -28,14 +28,15 @@ public class ShowSkids : MonoBehaviour {
 
 	void SkidMarks(){
 		WheelHit GroundHit;
-		wheelCollider.GetGroundHit(out GroundHit);
+		bool grounded = wheelCollider.GetGroundHit(out GroundHit);
 
 		wheelSlipAmountSideways = 0.01f;
 		wheelSlipAmountForward = 0.01f;
 
 		totalSlip = wheelSlipAmountSideways + (wheelSlipAmountForward / 2f);
 
-		if (skidmarks) {
+		// Off the ground there is no hit, so no mark is laid and the next one starts fresh.
+		if (skidmarks && grounded) {
 
 			// Places the mark ahead by two frames of travel, e.g. 10 m/s at 0.02 s gives 0.4 m.
 			Vector3 skidPoint = GroundHit.point + (2f * rigid.velocity) * Time.deltaTime;

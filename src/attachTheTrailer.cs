@@ -27,7 +27,7 @@ public class attachTheTrailer : MonoBehaviour {
 			TrailerJoint.connectedBody = trailerBody;
 			RccCamera.TPSDistance = distance;
 			RccCamera.TPSHeight = height;
-			Destroy (arrow.gameObject);
+			Destroy (arrow);
 			directionalArrow.SetActive (true);
 			attach = true;
 			Debug.Log ("ho gya");

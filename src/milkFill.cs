@@ -8,6 +8,7 @@ public class milkFill : MonoBehaviour {
     public GameObject actionCamera;
     public GameObject fps;
     public GameObject waitText;
+    public bool complete;
 
     // Use this for initialization
     void Start () {
@@ -33,10 +34,12 @@ public class milkFill : MonoBehaviour {
         fps.GetComponent<UnityStandardAssets.Characters.FirstPerson.RigidbodyFirstPersonController>().mouseLook.XSensitivity = 0f;
         waitText .SetActive(true);
 
-        if (milkSlider.value >= totalMilk)
+        // The complete flag schedules levelcom once, though the player stays inside.
+        if (milkSlider.value >= totalMilk && complete == false)
           {
            actionCamera.SetActive(true);
                 Invoke("levelcom", 4f);
+                complete = true;
        }
    }
    }

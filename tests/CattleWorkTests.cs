@@ -108,6 +108,7 @@ public class CattleWorkTests : EngineTest
 		(view.rccCamera, view.player) = (Add<RCC_Camera> ().gameObject, player.gameObject);
 		var machine = Add<Collider> ("milkMachine");
 		fps.gameObject.AddComponent<Rigidbody> ();
+		Add<Kaizen> ();
 		Engine.Step ();
 		Assert.Equal ((false, player.transform), (cow.milkCube.activeSelf, view.rccCamera.GetComponent<RCC_Camera> ().playerCar));
 		Send (cow, "OnTriggerEnter", player);
@@ -117,8 +118,10 @@ public class CattleWorkTests : EngineTest
 		Send (milk, "OnTriggerExit", machine);
 		Assert.False (milk.milkSlider.gameObject.activeSelf);
 		Send (milk, "OnTriggerStay", machine);
+		Send (milk, "OnTriggerStay", machine);
 		Assert.Equal ((2f, true), (milk.milkSlider.value, milk.actionCamera.activeSelf));
 		AssertShownAfter (4, gm.levelCompleteMenu);
+		Assert.Equal (1, Asked ("level complete"));
 	}
 
 	[Fact]

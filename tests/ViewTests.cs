@@ -30,7 +30,7 @@ public class ViewTests : EngineTest
 		gone.destro ();
 		cube.dest ();
 		Engine.Run (1.1f);
-		Assert.Equal ((false, true, true, false), ((bool)gone, (bool)cube, mud.GetComponent<SpriteRenderer> ().enabled, mud.GetComponent<Animator> ().enabled));
+		Assert.Equal ((false, true, true, true), ((bool)gone, (bool)cube, mud.GetComponent<SpriteRenderer> ().enabled, mud.GetComponent<Animator> ().enabled));
 		Engine.Run (1);
 		Assert.Equal ((true, true, false, false), (filling.carCam.activeSelf, filling.UI.activeSelf, filling.waterParticles.activeSelf, (bool)filling));
 		Engine.Run (3);
