@@ -15,11 +15,11 @@ public class animOffSEt : MonoBehaviour {
 	}
 
 	private void myInvoke(){
-		StartCoroutine (farmor ());
+		StartCoroutine (pauseAnimator ());
 	}
 
 
-	private IEnumerator farmor(){
+	private IEnumerator pauseAnimator(){
 		yield return new WaitForSeconds (3);
 		myAnimator.enabled = false;
 		yield return new WaitForSeconds (offSet_play_time);
